@@ -15,7 +15,7 @@ public class Timer : MonoBehaviour {
 		Singleton<GameManager>.Instance.SetCurrentTime(Singleton<GameManager>.Instance.GetCurrentTime() - Time.deltaTime);
 		string minutes = Mathf.Floor(Singleton<GameManager>.Instance.GetCurrentTime() / 60).ToString("00");
 		// For example, 125 seconds displays 02:05.
-		string seconds = (Singleton<GameManager>.Instance.GetCurrentTime() % 60).ToString("00");
+		string seconds = Mathf.Floor(Singleton<GameManager>.Instance.GetCurrentTime() % 60).ToString("00");
 		if(int.Parse(minutes) <0 ){
 			minutes ="00";
 			seconds = "00";
