@@ -28,7 +28,7 @@ public static class Program
 	{
 		Engine.sceneBuilder = Scenes.Build;
 		Application.LoadLevel(Constants.LEVEL_MAIN_MENU);
-		Run(Frame);
+		Run(2 * Frame);
 	}
 
 	public static void Run(float seconds)
@@ -37,7 +37,7 @@ public static class Program
 			Engine.Step(Frame);
 	}
 
-	/// <summary>Carries out one typed line and runs a frame; returns what went wrong, or null.</summary>
+	/// <summary>Carries out one typed line in a frame, runs one more; returns what went wrong, or null.</summary>
 	public static string Do(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -51,7 +51,7 @@ public static class Program
 		if (words.Length == 2 && words[0] == "key" && words[1] == "escape")
 		{
 			Engine.PressKey(KeyCode.Escape);
-			Run(Frame);
+			Run(2 * Frame);
 			return null;
 		}
 		var delta = new Vector2();
@@ -80,6 +80,7 @@ public static class Program
 			default: return "cannot read: " + line;
 		}
 		Engine.Step(Frame, input);
+		Run(Frame);
 		return null;
 	}
 

@@ -33,11 +33,19 @@ public static class Scenes
 		return window;
 	}
 
+	/// <summary>The UI root, scaled as a UI kit scales it to the screen.</summary>
+	static Transform UIRoot()
+	{
+		Transform ui = Node("UIRoot", null, "UIROOT").transform;
+		ui.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+		return ui;
+	}
+
 	static void MainMenu()
 	{
 		if (Object.FindObjectsOfType(typeof(GameManager)).Length == 0)
 			Manager();
-		Transform ui = Node("UIRoot", null, "UIROOT").transform;
+		Transform ui = UIRoot();
 		GameObject camera = Node("MenuCamera", null, "MainCamera");
 		camera.AddComponent<Camera>();
 		camera.transform.position = new Vector3(0, 2, -8);
@@ -103,7 +111,7 @@ public static class Scenes
 
 	static void Level()
 	{
-		Transform ui = Node("UIRoot", null, "UIROOT").transform;
+		Transform ui = UIRoot();
 		GameObject thief = Node("Thief", null, Constants.TAG_GOAL);
 		thief.AddComponent<Collider>();
 		thief.transform.position = new Vector3(0, 0, 60);
@@ -142,7 +150,7 @@ public static class Scenes
 		Add<ButtonCloseWindow>("IntroClose", intro.transform).parentWindow = intro.gameObject;
 	}
 
-	static GameObject Car(int index)
+	public static GameObject Car(int index)
 	{
 		GameObject car = Node("PoliceCar" + index, null, Constants.TAG_VEHICLE);
 		car.AddComponent<Rigidbody>();
