@@ -99,10 +99,16 @@ public static class Program
 		foreach (WindowControl window in Object.FindObjectsOfType(typeof(WindowControl)))
 			windows.Add(window.gameObject.name);
 		GameObject car = GameObject.FindGameObjectWithTag(Constants.TAG_VEHICLE);
+		string position = "-";
+		if (car != null)
+		{
+			Vector3 p = car.transform.position;
+			position = string.Format(CultureInfo.InvariantCulture, "{0}({1:0.00},{2:0.00},{3:0.00})", car.name, p.x, p.y, p.z);
+		}
 		return string.Format(CultureInfo.InvariantCulture,
 			"scene={0} windows=[{1}] timeScale={2} level={3} unlocked={4} vehicle={5} gear={6} camera={7} accelerating={8} wheel={9:0.0} car={10} timer={11} timeOut={12} tip={13} sound={14}",
 			Application.loadedLevelName, string.Join(",", windows), Time.timeScale, manager.currentLevelIndex, PlayerInfo.currentUnlockedLevel,
 			manager.currentVehicleIndex, manager.currentGear, manager.GetCurrentCameraIndex(), manager.accelerating, manager.acumWheelRotation,
-			car == null ? "-" : car.name + car.transform.position, Label("Timer"), Label("timeOut"), Label("Tip"), PlayerInfo.soundOn);
+			position, Label("Timer"), Label("timeOut"), Label("Tip"), PlayerInfo.soundOn);
 	}
 }
