@@ -286,6 +286,7 @@ public class JobTests : GameTest
 	public void LevelClock_ShowsMinutesAndSeconds_ZeroBelowZero()
 	{
 		Drive();
+		Assert.Equal("02:59", Text("Timer"));
 		Manager.SetCurrentTime(125.5f);
 		Play("wait 0.02");
 		Assert.Equal("02:05", Text("Timer"));
@@ -316,12 +317,14 @@ public class JobTests : GameTest
 	public void Victory_UnlocksSavesThenRefillsAndCloses()
 	{
 		Drive();
-		Play("wait 10", "hit Thief", "wait 0.02");
+		Play("press Accelerator", "wait 10", "hit Thief");
+		float caught = Car.z;
 		Assert.True(Shown("WindowVictory(Clone)"));
 		Assert.Equal(2, PlayerInfo.currentUnlockedLevel);
 		Assert.Equal(2, PlayerPrefs.GetInt("currentUnlockedLevel", 1));
 		Assert.Contains("showInterstitial", output.ToString());
 		Play("wait 4.1");
+		Assert.Equal(caught, Car.z);
 		Assert.Equal("Remaining Time: 180", Text("timeOut"));
 		Assert.True(Shown("WindowVictory(Clone)"));
 		Play("wait 0.5");

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class RuleTests : GameTest
 {
@@ -43,6 +44,17 @@ public class RuleTests : GameTest
 		Load(3);
 		Play("hit Thief");
 		Assert.Equal(Constants.LEVEL_COUNT, PlayerInfo.currentUnlockedLevel);
+	}
+
+	[Fact]
+	public void SavedProgress_IsReadBackByANewGameManager()
+	{
+		PlayerPrefs.SetInt("currentUnlockedLevel", 2);
+		Manager.BackToMenu();
+		Object.Destroy(GameObject.Find("GameManager"));
+		Play("wait 0.04", "click TapHere");
+		Assert.False(Shown("Lock2"));
+		Assert.Equal(2, PlayerInfo.currentUnlockedLevel);
 	}
 
 	[Theory]
