@@ -210,11 +210,6 @@ namespace UnityEngine
 		{
 			return gameObject.GetComponent<T>();
 		}
-
-		public T GetComponentInParent<T>() where T : Component
-		{
-			return gameObject.GetComponentInParent<T>();
-		}
 	}
 
 	public class Behaviour : Component
