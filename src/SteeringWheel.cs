@@ -45,7 +45,7 @@ public class SteeringWheel : MonoBehaviour
 		{
 			lerpToZero = true;
 		}
-		isPressed = !isPressed;
+		this.isPressed = isPressed;
 	}
 	
 	void Update()
@@ -56,11 +56,11 @@ public class SteeringWheel : MonoBehaviour
 			lerpToZero &&
 			timeToLerp <= 1 )
 		{
-			// Returns to center over half a second. A positive accumulation lerps toward 360,
+			// Returns to center over half a second. A negative accumulation lerps toward 360,
 			// which is the same rotation as zero.
 			timeToLerp += Time.deltaTime/TOTAL_LERP_TIME;
 			float angle = transform.localRotation.eulerAngles.z;
-			if( lerpStartAcum > 0 )
+			if( lerpStartAcum < 0 )
 			{
 				angle = Mathf.Lerp( lerpStartAngle, 360, timeToLerp );
 			}

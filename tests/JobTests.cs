@@ -97,7 +97,10 @@ public class JobTests : GameTest
 		Assert.Equal(400, Manager.acumWheelRotation, 3);
 		Assert.Equal(40, GameObject.Find("Wheel").transform.localRotation.eulerAngles.z, 2);
 		Assert.True(Car.x < -0.1f);
-		Play("release Wheel", "wait 0.6");
+		Play("release Wheel", "wait 0.2");
+		float z = GameObject.Find("Wheel").transform.localRotation.eulerAngles.z;
+		Assert.True(z > 0 && z < 40, "wheel turns back the way it came: " + z);
+		Play("wait 0.4");
 		Assert.Equal(0, Manager.acumWheelRotation);
 		Assert.Equal(0, Math.Sin(GameObject.Find("Wheel").transform.localRotation.eulerAngles.z * Math.PI / 180), 3);
 	}
