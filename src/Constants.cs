@@ -16,7 +16,7 @@ public static class Constants
     /// Scene names must match the build's scene names exactly.
     /// </summary>
     public const string LEVEL_LOADING = "Loading";
-    public const string LEVE_SUFFIX = "Level";
+    public const string LEVEL_SUFFIX = "Level";
     public const string LEVEL_MAIN_MENU = "MainMenu";
     /// <summary>
     /// Level and play counts are fixed at compile time; any code that loops over levels depends on

@@ -64,7 +64,7 @@ public class GameManager : MonoBehaviour {
 		acumWheelRotation = 0;
 		currentGear = 0;
 		currentTime = levelTimeLimit;
-		Application.LoadLevel(Constants.LEVE_SUFFIX + level);
+		Application.LoadLevel(Constants.LEVEL_SUFFIX + level);
 		stateManager.ChangeState(gameStates.actionPhase);
 	}
 
