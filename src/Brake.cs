@@ -5,7 +5,7 @@ public class Brake : MonoBehaviour
 	PlayerVehicle vehicle;
 	
 	void Start(){
-		vehicle = (GameObject.FindGameObjectWithTag("VEHICLE")).GetComponent<PlayerVehicle>();
+		vehicle = GameObject.FindGameObjectWithTag(Constants.TAG_VEHICLE).GetComponent<PlayerVehicle>();
 	}
 	
 	void OnPress( bool isPressed)

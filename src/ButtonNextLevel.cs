@@ -4,8 +4,8 @@ public class ButtonNextLevel : MonoBehaviour {
 	
 	void OnClick()
 	{
-		// Below 20 loads currentLevelIndex; from 20 upward returns to the menu.
-		if( Singleton<GameManager>.Instance.currentLevelIndex < 20 )
+		// Below LEVEL_COUNT loads currentLevelIndex; from LEVEL_COUNT upward returns to the menu.
+		if( Singleton<GameManager>.Instance.currentLevelIndex < Constants.LEVEL_COUNT )
 		{
 			Singleton<GameManager>.Instance.LoadLevel(Singleton<GameManager>.Instance.currentLevelIndex);
 		}

@@ -9,7 +9,7 @@ public class ButtonSwitchCamera : MonoBehaviour {
 	/// camera to the vehicle at fixed mounts.
 	/// </summary>
 	void Start() {
-		vehicle = (GameObject.FindGameObjectWithTag("VEHICLE")).GetComponent<Vehicle>();
+		vehicle = GameObject.FindGameObjectWithTag(Constants.TAG_VEHICLE).GetComponent<Vehicle>();
 		if (Singleton<GameManager>.Instance.GetCurrentCameraIndex() == 2) {
 			// Clears the follow target before parenting, so only the vehicle moves this camera.
 			Camera.mainCamera.GetComponent<SmoothFollow>().target = null;

@@ -22,7 +22,7 @@ public class TimeOut : MonoBehaviour {
 			
 		}else if(!isPaused){
 			isPaused = true;
-			GameObject.FindGameObjectWithTag("VEHICLE").rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+			GameObject.FindGameObjectWithTag(Constants.TAG_VEHICLE).rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 			 Instantiate(refillWindow);
 			
 		}
@@ -34,6 +34,6 @@ public class TimeOut : MonoBehaviour {
 	public void Reset(){
 		isPaused = false;
 		totalTime = 180f;
-		GameObject.FindGameObjectWithTag("VEHICLE").rigidbody.constraints = RigidbodyConstraints.None;
+		GameObject.FindGameObjectWithTag(Constants.TAG_VEHICLE).rigidbody.constraints = RigidbodyConstraints.None;
 	}
 }

@@ -55,7 +55,7 @@ public class WheelMeshFR : MonoBehaviour
 						curruntmesh.mesh = car4meshFR;
 						meshrenderFR = GetComponent<MeshRenderer> ();
 						meshrenderFR.materials = materialFR4;
-						gameObject.transform.localScale = new Vector3 (0.0215859f, 0.0215859f, 0.0215859f);
+						gameObject.transform.localScale = wheelScale;
 
 						break;
 				default:

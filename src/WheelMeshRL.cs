@@ -54,7 +54,7 @@ public class WheelMeshRL : MonoBehaviour
 						curruntmesh = GetComponent<MeshFilter> ();
 						curruntmesh.mesh = car4meshRL;
 						meshrenderRL = GetComponent<MeshRenderer> ();
-						gameObject.transform.localScale = new Vector3 (0.0215859f, 0.0215859f, 0.0215859f);
+						gameObject.transform.localScale = wheelScale;
 						meshrenderRL.materials = materialRL4;
 						break;
 				default:

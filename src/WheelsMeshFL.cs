@@ -52,7 +52,7 @@ public class WheelsMeshFL : MonoBehaviour
 						curruntmesh.mesh = car4meshFL;
 						meshrenderFL = GetComponent<MeshRenderer> ();
 						meshrenderFL.materials = materialFL4;
-						gameObject.transform.localScale = new Vector3 (0.0215859f, 0.0215859f, 0.0215859f);
+						gameObject.transform.localScale = wheelScale;
 						break;
 				default:
 						break;

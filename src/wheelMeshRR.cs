@@ -59,7 +59,7 @@ public class wheelMeshRR : MonoBehaviour
 						curruntmesh.mesh = car4meshRR;
 						meshrenderRR = GetComponent<MeshRenderer> ();
 						meshrenderRR.materials = materialRR4;
-						gameObject.transform.localScale = new Vector3 (0.0215859f, 0.0215859f, 0.0215859f);
+						gameObject.transform.localScale = wheelScale;
 						break;
 				default:
 						break;

@@ -19,7 +19,7 @@ public abstract class GameTest
 	}
 
 	protected static GameManager Manager { get { return Singleton<GameManager>.Instance; } }
-	protected static Vector3 Car { get { return GameObject.FindGameObjectWithTag("VEHICLE").transform.position; } }
+	protected static Vector3 Car { get { return GameObject.FindGameObjectWithTag(Constants.TAG_VEHICLE).transform.position; } }
 
 	protected static void Play(params string[] lines)
 	{
