@@ -25,19 +25,19 @@ public class CarSelection : MonoBehaviour {
 	/// </summary>
 	private void setCar(int CarNum)
 	{
-		foreach( GameObject BusChild in Cars)
+		foreach( GameObject car in Cars)
 		{	
-			if(BusChild.gameObject.name ==("PoliceCar"+CarNum))
+			if(car.gameObject.name ==("PoliceCar"+CarNum))
 			{
-				BusChild.gameObject.SetActive(true);
+				car.gameObject.SetActive(true);
 				
 				if(arrow != null){
-					arrow.transform.parent = BusChild.transform;
+					arrow.transform.parent = car.transform;
 				}
 			}
 			else
 			{
-				BusChild.gameObject.SetActive(false);
+				car.gameObject.SetActive(false);
 			}
 		}
 	}

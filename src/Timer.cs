@@ -21,6 +21,6 @@ public class Timer : MonoBehaviour {
 			seconds = "00";
 		}
 		
-		myLabel.text = string.Empty + minutes + ":" + seconds;
+		myLabel.text = minutes + ":" + seconds;
 	}
 }

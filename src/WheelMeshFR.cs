@@ -13,7 +13,7 @@ public class WheelMeshFR : MonoBehaviour
 		public Material[] materialFR3;
 		public Material[] materialFR4;
 		private Vector3 wheelScale;
-		private MeshFilter curruntmesh;
+		private MeshFilter currentMesh;
 		private MeshRenderer meshrenderFR;
 		private float value = 0.0215859f;
 		
@@ -32,16 +32,16 @@ public class WheelMeshFR : MonoBehaviour
 						// set twice here.
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car2meshFR;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialFR2;
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car2meshFR;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car2meshFR;
 						meshrenderFR = GetComponent<MeshRenderer> ();
 						meshrenderFR.materials = materialFR2;
 						break;
 				case 2:
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car3meshFR;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialFR3;
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car3meshFR;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car3meshFR;
 						meshrenderFR = GetComponent<MeshRenderer> ();
 						// Only indices 2 and 3 rescale the wheel, uniformly to 0.0215859 on every
 						// axis; -2 keeps its authored scale.
@@ -51,8 +51,8 @@ public class WheelMeshFR : MonoBehaviour
 				case 3:
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car4meshFR;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialFR4;
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car4meshFR;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car4meshFR;
 						meshrenderFR = GetComponent<MeshRenderer> ();
 						meshrenderFR.materials = materialFR4;
 						gameObject.transform.localScale = wheelScale;

@@ -13,7 +13,7 @@ public class WheelMeshRL : MonoBehaviour
 	public Material[] materialRL3;
 	public Material[] materialRL4;
 	private Vector3 wheelScale;
-	private MeshFilter curruntmesh;
+	private MeshFilter currentMesh;
 	private MeshRenderer meshrenderRL;
 	private float value = 0.0215859f;
 	// Use this for initialization
@@ -32,16 +32,16 @@ public class WheelMeshRL : MonoBehaviour
 						// the same MeshFilter that GetComponent returns below.
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car2meshRL;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialRL2;
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car2meshRL;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car2meshRL;
 						meshrenderRL = GetComponent<MeshRenderer> ();
 						meshrenderRL.materials = materialRL2;
 						break;
 				case 2:
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car3meshRL;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialRL3;
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car3meshRL;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car3meshRL;
 						meshrenderRL = GetComponent<MeshRenderer> ();
 						meshrenderRL.materials = materialRL3;
 						// Indices 2 and 3 both shrink the wheel to 0.0215859 per axis; index -2
@@ -51,8 +51,8 @@ public class WheelMeshRL : MonoBehaviour
 				case 3:
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car4meshRL;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialRL4;
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car4meshRL;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car4meshRL;
 						meshrenderRL = GetComponent<MeshRenderer> ();
 						gameObject.transform.localScale = wheelScale;
 						meshrenderRL.materials = materialRL4;

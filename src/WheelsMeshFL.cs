@@ -13,7 +13,7 @@ public class WheelsMeshFL : MonoBehaviour
 	public Material[] materialFL3;
 	public Material[] materialFL4;
 	private Vector3 wheelScale;
-	private MeshFilter curruntmesh;
+	private MeshFilter currentMesh;
 	private MeshRenderer meshrenderFL;
 	private float value = 0.0215859f;
 	// Use this for initialization
@@ -29,16 +29,16 @@ public class WheelsMeshFL : MonoBehaviour
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialFL2;
 						// GetComponentInParent includes this object, so when it holds its own
 						// filter both lines set the same component.
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car2meshFL;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car2meshFL;
 						meshrenderFL = GetComponent<MeshRenderer> ();
 						meshrenderFL.materials = materialFL2;
 						break;
 				case 2:
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car3meshFL;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialFL3;
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car3meshFL;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car3meshFL;
 						meshrenderFL = GetComponent<MeshRenderer> ();
 						meshrenderFL.materials = materialFL3;
 						// Indices 2 and 3 scale the wheel uniformly to 0.0215859; index -2 keeps
@@ -48,8 +48,8 @@ public class WheelsMeshFL : MonoBehaviour
 				case 3:
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car4meshFL;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialFL4;
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car4meshFL;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car4meshFL;
 						meshrenderFL = GetComponent<MeshRenderer> ();
 						meshrenderFL.materials = materialFL4;
 						gameObject.transform.localScale = wheelScale;

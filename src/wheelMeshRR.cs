@@ -14,9 +14,9 @@ public class wheelMeshRR : MonoBehaviour
 		public Material[] materialRR3;
 		public Material[] materialRR4;
 		private Vector3 wheelScale;
-		private MeshFilter curruntmesh;
+		private MeshFilter currentMesh;
 		private MeshRenderer meshrenderRR;
-		private Transform Newparentpositon;
+		private Transform newParentPosition;
 		private float value = 0.0215859f;
 
 		// Use this for initialization
@@ -34,8 +34,8 @@ public class wheelMeshRR : MonoBehaviour
 						// Here the own MeshFilter is set before the parent lookup;
 						// GetComponentInParent checks this object first, so both may hit the same
 						// filter.
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car2meshRR;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car2meshRR;
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car2meshRR;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialRR2;
 						meshrenderRR = GetComponent<MeshRenderer> ();
@@ -44,8 +44,8 @@ public class wheelMeshRR : MonoBehaviour
 				case 2:
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car3meshRR;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialRR3;
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car3meshRR;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car3meshRR;
 						meshrenderRR = GetComponent<MeshRenderer> ();
 						meshrenderRR.materials = materialRR3;
 						// Indices 2 and 3 apply a uniform 0.0215859 scale; -2 keeps the authored
@@ -55,8 +55,8 @@ public class wheelMeshRR : MonoBehaviour
 				case 3:
 						gameObject.GetComponentInParent<MeshFilter> ().mesh = car4meshRR;
 						gameObject.GetComponentInParent<MeshRenderer> ().materials = materialRR4;
-						curruntmesh = GetComponent<MeshFilter> ();
-						curruntmesh.mesh = car4meshRR;
+						currentMesh = GetComponent<MeshFilter> ();
+						currentMesh.mesh = car4meshRR;
 						meshrenderRR = GetComponent<MeshRenderer> ();
 						meshrenderRR.materials = materialRR4;
 						gameObject.transform.localScale = wheelScale;
