@@ -17,14 +17,13 @@ public class ButtonSound : MonoBehaviour
 		{
 			spriteOn.gameObject.SetActiveRecursively(true);
 			spriteOff.gameObject.SetActiveRecursively(false);
-			// allSounds takes the mute state, so sound on passes false.
-			allSounds(false);
+			MuteAllSounds(false);
 		}
 		else
 		{
 			spriteOn.gameObject.SetActiveRecursively(false);
 			spriteOff.gameObject.SetActiveRecursively(true);
-			allSounds(true);
+			MuteAllSounds(true);
 		}
 
 		SoundManager.Instance.PlayLoopedSound("siren",Singleton<GameManager>.Instance.soundVolume);
@@ -39,7 +38,7 @@ public class ButtonSound : MonoBehaviour
 			Singleton<GameManager>.Instance.soundVolume = 0.0f;
 			NGUITools.soundVolume = 0.0f;
 			PlayerInfo.soundOn = false;
-			allSounds(true);
+			MuteAllSounds(true);
 			spriteOn.gameObject.SetActiveRecursively(false);
 			spriteOff.gameObject.SetActiveRecursively(true);
 			
@@ -47,7 +46,7 @@ public class ButtonSound : MonoBehaviour
 			Singleton<GameManager>.Instance.soundVolume = 1.0f;
 			NGUITools.soundVolume = 1.0f;
 			PlayerInfo.soundOn = true;
-			allSounds(false);
+			MuteAllSounds(false);
 			spriteOn.gameObject.SetActiveRecursively(true);
 			spriteOff.gameObject.SetActiveRecursively(false);
 		}
@@ -56,11 +55,11 @@ public class ButtonSound : MonoBehaviour
 	}
 	
 	
-	private void allSounds(bool state)
+	private void MuteAllSounds(bool mute)
 	{
 		foreach(AudioSource audioS in allAudioSources)
 		{
-			audioS.mute = state;	
+			audioS.mute = mute;	
 		}
 	}
 }
